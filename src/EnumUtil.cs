@@ -5,7 +5,7 @@ namespace ThetaPrime
     // 列挙型を操作するユーティリティー。
     static class EnumUtil
     {
-        public static bool HasAllFlags(Enum value, Enum flags)
+        public static bool HasAllFlags(this Enum value, Enum flags)
         {
             // Unboxing to int works only for enums whose underlying type is int. Other types throw
             // InvalidCastException.
@@ -15,7 +15,7 @@ namespace ThetaPrime
             return (a & b) == b;
         }
 
-        public static bool HasAnyFlags(Enum value, Enum flags)
+        public static bool HasAnyFlags(this Enum value, Enum flags)
         {
             var a = (int)(object)value;
             var b = (int)(object)flags;
