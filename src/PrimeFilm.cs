@@ -69,13 +69,16 @@ namespace ThetaPrime
         private static void DrawPlaceholder(Graphics g, Rectangle slot)
         {
             int half = slot.Height / 2;
-            for (int x = 0; x < slot.Width; x++)
+            using (var brush = new SolidBrush(Color.Empty))
             {
-                int hue = 360 * x / slot.Width;
-                using (var upper = new SolidBrush(ColorUtil.FromHSV(hue, 1, 1)))
-                    g.FillRectangle(upper, x, slot.Top, 1, half);
-                using (var lower = new SolidBrush(ColorUtil.FromHSV(hue, 1, 0.5)))
-                    g.FillRectangle(lower, x, slot.Top + half, 1, slot.Height - half);
+                for (int x = 0; x < slot.Width; x++)
+                {
+                    int hue = 360 * x / slot.Width;
+                    brush.Color = ColorUtil.FromHSV(hue, 1, 1);
+                    g.FillRectangle(brush, x, slot.Top, 1, half);
+                    brush.Color = ColorUtil.FromHSV(hue, 1, 0.5);
+                    g.FillRectangle(brush, x, slot.Top + half, 1, slot.Height - half);
+                }
             }
         }
     }
