@@ -25,7 +25,7 @@ namespace ThetaPrime
         private SyncTimer timer;
         private ElapsedWatch watch;
         private ViewController view;
-		private RendParam prev_param = RendParam.Default;
+        private RendParam prev_param = RendParam.Default;
         private bool change_film;
         private int file_index_change, film_count_change;
 
@@ -68,7 +68,7 @@ namespace ThetaPrime
         /// <summary>
         /// Stops the timer before disposing the shader, so no tick renders with a disposed shader.
         /// </summary>
-        private        void ThetaPrimeForm_FormClosed(object sender, FormClosedEventArgs e)
+        private void ThetaPrimeForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             timer.Stop();
             shader.Dispose();
