@@ -174,9 +174,8 @@ class ApertureMotion : ViewMotion {
   double dphi = DphiDdx * param;
   apt -= dphi;
 
-  // Dragging down increases aperture since dphi is subtracted.
-  apt = Math.Min(Math.Max(apt, (Math.PI/180)*30), Math.PI);
-   // 30..180[deg]
+  // Dragging down narrows the aperture since dphi is subtracted.
+  apt = Math.Min(Math.Max(apt, (Math.PI/180)*30), Math.PI); // 30..180[deg]
   rprm.Aperture = (float)apt;
  }
 
